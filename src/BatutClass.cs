@@ -1,0 +1,46 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Trampoline that launches whatever lands on it to a fixed height.
+/// </summary>
+[Serializable]
+public class BatutClass : MonoBehaviour
+{
+    public float jumpHeight;
+
+    public BatutClass()
+    {
+        jumpHeight = 1.55f;
+    }
+
+    public virtual void OnCollisionEnter(Collision collision)
+    {
+        Collider other = (Collider)RuntimeServices.Coerce(collision.collider, typeof(Collider));
+        if (other)
+        {
+            // Contact normal pointing down below -0.9 means the object hit the top surface, not a
+            // side.
+            if (!(collision.contacts[0].normal.y >= -0.9f))
+            {
+                Rigidbody r = other.rigidbody;
+                // Compound bodies keep the rigidbody on the collider's grandparent; with neither,
+                // r is null and the next line throws.
+                if (!r && other.transform.parent && other.transform.parent.parent) r = other.transform.parent.parent.rigidbody;
+                // v = sqrt(2gh); with g 9.81 and default 1.55 that is about 5.5 upward.
+                float _velocity = Mathf.Sqrt(2 * -Physics.gravity.y * jumpHeight);
+                Vector3 _vec = r.velocity;
+                _vec.y = _velocity;
+                r.velocity = _vec;
+                audio.volume = MusicSoundClass.GetSound();
+                audio.Play();
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no data.
+/// </summary>
+[System.Serializable]
+public class OptionsMenu
+{
+	
+}

@@ -1,0 +1,58 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Swing that flings a little cat off when it leaves and a non-little cat was touching in the same
+/// frame.
+/// </summary>
+[Serializable]
+public class SwingClass : MonoBehaviour
+{
+    private bool _canAddForce;
+
+    public SwingClass()
+    {
+    }
+
+    public virtual void OnCollisionStay(Collision collision)
+    {
+        // The CatClass sits on the collider's grandparent; collisions without two parent levels
+        // are ignored.
+        if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent")) && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent")))
+        {
+            CatClass myCat = (CatClass)RuntimeServices.Coerce(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent"), "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour)), typeof(CatClass));
+            SwingClass swingClass = this;
+            bool expression = _canAddForce;
+            bool condition = myCat != null;
+            if (condition) condition = myCat.type != CAT_TYPE.LITTLE;
+            // Ors across all stay contacts in this frame; LateUpdate clears it after each frame.
+            swingClass._canAddForce = expression | condition;
+        }
+    }
+
+    public virtual void OnCollisionExit(Collision collision)
+    {
+        print(_canAddForce);
+        if (!_canAddForce) return;
+        CatClass myCat = null;
+        if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent")) && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent"))) myCat = (CatClass)RuntimeServices.Coerce(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent"), "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour)), typeof(CatClass));
+        if (myCat && myCat.type == CAT_TYPE.LITTLE && !myCat.isUnderControl)
+        {
+            print("go!");
+            myCat.rigidbody.AddForce(new Vector3((float)20, (float)0, (float)0));
+            // Quadruples the cat's exit speed; the added force is tiny next to this.
+            myCat.rigidbody.velocity = myCat.rigidbody.velocity * (float)4;
+        }
+    }
+
+    public virtual void LateUpdate()
+    {
+        _canAddForce = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
