@@ -44,9 +44,9 @@ public class GUICatSelectClass : GUIElementClass
 	public override void Update()
 	{
 		base.Update();
-		if (allGUICatSelect == null)
+		if (allGUICatSelect == null || !allGUICatSelect[0])
 		{
-			// Searched once; objects created later are not picked up.
+			// Searched again once the items found were destroyed with their scene.
 			allGUICatSelect = (GUICatSelectClass[])UnityEngine.Object.FindObjectsOfType(typeof(GUICatSelectClass));
 		}
 	}

@@ -59,12 +59,12 @@ public class Player : MonoBehaviour
 		{
 			Console.AddMessage("Another user");
 			_maxLevel = 0;
-			PlayerPrefs.SetInt(MAX_LEVEL_KEY, _maxLevel);
 			for (int i = 0; i < CONST.LEVEL_COUNT; i++)
 			{
 				_allSausages[i] = 0;
 				_levelPoints[i] = 0;
 			}
+			SaveProgress();
 		}
 		else
 		{
@@ -164,6 +164,11 @@ public class Player : MonoBehaviour
 		// Survives scene loads; Start loads saved data only once per object.
 		MonoBehaviour.DontDestroyOnLoad(this);
 		LoadProgress();
+		// Removed first, so the handlers stay registered once however often the menu loads.
+		GameService.UserLogIn -= UserLogInHandler;
+		GameService.UserLogIn += UserLogInHandler;
+		GameService.UserLogOut -= UserLogOutHandler;
+		GameService.UserLogOut += UserLogOutHandler;
 	}
 
 	public virtual void Update()

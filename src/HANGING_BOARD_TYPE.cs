@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Axis a hanging board swings along.
+/// </summary>
+[Serializable]
+public enum HANGING_BOARD_TYPE
+{
+	HORISONTAL,
+	VERTICAL
+}

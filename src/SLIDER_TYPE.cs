@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Volume a slider sets.
+/// </summary>
+[Serializable]
+public enum SLIDER_TYPE
+{
+	MUSIC,
+	SOUND
+}
