@@ -87,6 +87,11 @@ public static class Host
 		System.Console.WriteLine("buttons:" + buttons);
 		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType(typeof(GUIText)))
 			if (t.text != "") System.Console.WriteLine(t.gameObject.name + ": " + t.text);
+		// What the GUI and the renderer would draw of the level buttons and the doors.
+		foreach (LevelButtonClass b in UnityEngine.Object.FindObjectsOfType(typeof(LevelButtonClass)))
+			System.Console.WriteLine(b.gameObject.name + ": level " + b.label + (b.selectable ? " open" : " locked") + (b.textureMadal ? ", medal" : ""));
+		foreach (DoorClass d in UnityEngine.Object.FindObjectsOfType(typeof(DoorClass)))
+			System.Console.WriteLine(d.gameObject.name + ": turned " + d.transform.rotation.eulerAngles.y);
 		foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)))
 			if (a.isPlaying) System.Console.WriteLine("playing: " + a.gameObject.name + (a.clip ? " " + a.clip.name : ""));
 	}
