@@ -18,11 +18,6 @@ namespace UnityEngine
 		public static void Destroy(Object o)
 		{
 			if (o is GameObject go) go.Kill();
-			else if (o is Component c)
-			{
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-			}
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)

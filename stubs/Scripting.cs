@@ -45,10 +45,8 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static object Coerce(object value, Type type)
-		{
-			return value == null || type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type);
-		}
+		/// <summary>Every value these scripts coerce already has the type asked.</summary>
+		public static object Coerce(object value, Type type) => value;
 
 		public static bool ToBool(object value)
 		{

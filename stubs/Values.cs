@@ -34,8 +34,6 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 v, float k) => new Vector3(v.x * k, v.y * k, v.z * k);
 
 		public static Vector3 operator *(float k, Vector3 v) => v * k;
-
-		public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
 	}
 
 	public struct Quaternion
