@@ -11,6 +11,9 @@ public static class Host
 
 	private static int _cell;
 
+	/// <summary>Each command and its words; those in brackets may be left out.</summary>
+	private static readonly string[] Usage = { "click NAME", "key NAME", "wait SECONDS", "touch A B NX NY", "untouch A B", "move NAME VX VY [SPIN]", "load NAME", "login ID", "logout ID", "show" };
+
 	public static void Main()
 	{
 		Run("load splash");
@@ -33,10 +36,12 @@ public static class Host
 	{
 		PlayerLoop.buildScene = Build;
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string usage = Array.Find(Usage, u => w.Length > 0 && u.Split(' ')[0] == w[0]);
+		if (usage != null && w.Length < usage.Split(' ').Length - (usage.EndsWith("]") ? 1 : 0)) throw new ArgumentException("usage: " + usage);
 		switch (w.Length == 0 ? "" : w[0])
 		{
 			case "click":
-				Rect r = ((GUIElement)Find(w[1]).GetComponent(typeof(GUIElement))).GetScreenRect();
+				Rect r = Need((GUIElement)Find(w[1]).GetComponent(typeof(GUIElement)), w[1]).GetScreenRect();
 				Input.mousePosition = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 				Input.mouseDown = true;
 				// Down for this frame; the button comes up on the next.
@@ -47,7 +52,7 @@ public static class Host
 			case "touch": PlayerLoop.Touch(Collider(w[1]), Collider(w[2]), new Vector3(Number(w[3]), Number(w[4]), 0)); break;
 			case "untouch": PlayerLoop.Untouch(Collider(w[1]), Collider(w[2])); break;
 			case "move":
-				Rigidbody body = Find(w[1]).GetComponent<Rigidbody>();
+				Rigidbody body = Need(Find(w[1]).GetComponent<Rigidbody>(), w[1]);
 				body.velocity = new Vector3(Number(w[2]), Number(w[3]), 0);
 				if (w.Length > 4) body.angularVelocity = new Vector3(0, 0, Number(w[4]));
 				break;
@@ -59,7 +64,7 @@ public static class Host
 			case "login": GameService.LogIn(w[1]); break;
 			case "logout": GameService.LogOut(w[1]); break;
 			case "show": Show(); return;
-			default: throw new ArgumentException("commands: click, key, wait, touch, untouch, move, load, login, logout, show");
+			default: throw new ArgumentException("commands: " + string.Join(", ", Usage));
 		}
 		while (PlayerLoop.Frame(STEP)) { }
 	}
@@ -67,7 +72,10 @@ public static class Host
 	/// <summary>N for the scene "levelN" of a level, else 0.</summary>
 	private static int LevelOf(string scene) => scene.StartsWith("level") && int.TryParse(scene.Substring(5), out int n) && n >= 1 && n <= CONST.LEVEL_COUNT ? n : 0;
 
-	private static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+	private static float Number(string s) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : throw new ArgumentException("not a number: " + s);
+
+	/// <summary>The object's component that a command needs.</summary>
+	private static T Need<T>(T component, string name) where T : Component => component ? component : throw new ArgumentException(name + " has no " + typeof(T).Name);
 
 	/// <summary>The active object of that name.</summary>
 	public static GameObject Find(string name)
@@ -77,7 +85,11 @@ public static class Host
 		throw new ArgumentException("no active object " + name);
 	}
 
-	private static Collider Collider(string name) => (Collider)Find(name).GetComponentsInChildren(typeof(Collider), true)[0];
+	private static Collider Collider(string name)
+	{
+		Component[] found = Find(name).GetComponentsInChildren(typeof(Collider), true);
+		return Need(found.Length > 0 ? (Collider)found[0] : null, name);
+	}
 
 	private static void Show()
 	{
@@ -92,9 +104,17 @@ public static class Host
 			System.Console.WriteLine(b.gameObject.name + ": level " + b.label + (b.selectable ? " open" : " locked") + (b.textureMadal ? ", medal" : ""));
 		foreach (DoorClass d in UnityEngine.Object.FindObjectsOfType(typeof(DoorClass)))
 			System.Console.WriteLine(d.gameObject.name + ": turned " + d.transform.rotation.eulerAngles.y);
+		foreach (Rigidbody b in UnityEngine.Object.FindObjectsOfType(typeof(Rigidbody)))
+			System.Console.WriteLine(b.gameObject.name + ": at " + Xy(b.transform.position) + ", moving " + Xy(b.velocity));
+		foreach (GUITexture t in UnityEngine.Object.FindObjectsOfType(typeof(GUITexture)))
+			if (t.texture) System.Console.WriteLine(t.gameObject.name + ": texture " + t.texture.name + ", alpha " + Num(t.color.a));
 		foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)))
-			if (a.isPlaying) System.Console.WriteLine("playing: " + a.gameObject.name + (a.clip ? " " + a.clip.name : ""));
+			if (a.isPlaying) System.Console.WriteLine("playing: " + a.gameObject.name + (a.clip ? " " + a.clip.name : "") + ", volume " + Num(a.volume));
 	}
+
+	private static string Num(float f) => f.ToString("0.##", CultureInfo.InvariantCulture);
+
+	private static string Xy(Vector3 v) => "(" + Num(v.x) + ", " + Num(v.y) + ")";
 
 	private static GameObject Make(string name, GameObject parent)
 	{
