@@ -41,7 +41,7 @@ public static class Host
 		switch (w.Length == 0 ? "" : w[0])
 		{
 			case "click":
-				Rect r = Need((GUIElement)Find(w[1]).GetComponent(typeof(GUIElement)), w[1]).GetScreenRect();
+				Rect r = Need(Find(w[1]).GetComponent<GUIElement>(), w[1]).GetScreenRect();
 				Input.mousePosition = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 				Input.mouseDown = true;
 				// Down for this frame; the button comes up on the next.
