@@ -77,8 +77,8 @@ public class AndroidLoader : MonoBehaviour
             float w;
             float h;
             // Fit inside the screen: wider textures fill the width, taller ones the height,
-            // keeping aspect. _aspect is never set here, so it stays 0 and the width branch is
-            // taken for any texture.
+            // keeping aspect.
+            _aspect = 1f * Screen.width / Screen.height;
             if (texAspect >= _aspect)
             {
                 w = Screen.width;

@@ -61,7 +61,8 @@ public class BridgeClass : ActiveObjectClass
     public override void OnCollisionStay(Collision collision)
     {
         // Records the touching collider and whether anything rests on top: a contact normal with y
-        // above 0.5 blocks downward sliding.
+        // above 0.5 blocks downward sliding. Another collider's contact leaves a block as it is.
+        if (!_canMoveDown && !RuntimeServices.EqualityOperator(_otherCollider, collision.collider)) return;
         _otherCollider = (Collider)RuntimeServices.Coerce(collision.collider, typeof(Collider));
         _canMoveDown = true;
         foreach (ContactPoint cp in collision.contacts)
@@ -77,8 +78,8 @@ public class BridgeClass : ActiveObjectClass
 
     public override void OnCollisionExit(Collision collision)
     {
-        // Only the collider last seen in OnCollisionStay clears the block; with several contacts
-        // the last one reported wins.
+        // Only the collider last recorded in OnCollisionStay, the one that blocks if any, clears
+        // the block.
         if (RuntimeServices.EqualityOperator(_otherCollider, collision.collider))
         {
             _otherCollider = null;

@@ -126,7 +126,7 @@ public virtual IEnumerator Reset(HintClass[] hints)
 	MusicClass.PlayGameMusic();
 	
 	// On level index 0 the hints open by themselves, one short wait after the menus switch.
-	if (AllLevelsClass.GetLevelNumber() == 0)//first level
+	if (AllLevelsClass.GetLevelNumber() == 0 && this.hints != null)//first level
 	{
 		yield return new WaitForSeconds(0.1f);
 		ShowHint();
@@ -305,8 +305,8 @@ public virtual void Won()
 }
 
 /// <summary>
-/// Assumes hints is not null, because UpdateHint indexes it; Reset calls this on level 0 whether or
-/// not hints were set.
+/// Assumes hints is not null, because UpdateHint indexes it; Reset calls this on level 0 only when
+/// hints were set.
 /// </summary>
 public virtual void ShowHint()
 {	

@@ -28,6 +28,10 @@ public class LevelTests : GameTest
 		Assert.Equal(1, Time.timeScale);
 		Run("click hintButton");
 		Assert.True(Shown("closeButton"));
+		// Without hints the first level opens none and hides their button.
+		foreach (HintClass hint in Object.FindObjectsOfType(typeof(HintClass))) hint.gameObject.active = false;
+		Get<AllLevelsClass>("level").Start();
+		Assert.False(Shown("closeButton") || Shown("hintButton"));
 		Load("level2");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Shown("hintButton"));

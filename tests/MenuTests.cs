@@ -10,6 +10,8 @@ public class MenuTests : GameTest
 		Run("wait 0.5");
 		float alpha = Get<GUITexture>("splash").color.a;
 		Assert.InRange(alpha, 0.1f, 0.4f);
+		// A texture taller than the screen's shape fills the screen's height.
+		Assert.Equal(Screen.height, Get<GUITexture>("splash").pixelInset.height);
 		// Two textures take 8 s; a click in each hold cuts each to a fade-out.
 		Run("wait 1", "click splash", "wait 1.5", "click splash", "wait 1.2");
 		Assert.Equal("menu", Application.loadedLevelName);
