@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Fades each splash texture in, holds it, fades it out, then loads sceneName; a click shortens the
@@ -62,7 +61,7 @@ public class AndroidLoader : MonoBehaviour
         _currentTexture = checked(_currentTexture + 1);
         // Running past the last texture ends the splash; an empty array loads the scene on the
         // first frame.
-        if (_currentTexture >= Extensions.get_length(_splashTextures)) LoadApplication();
+        if (_currentTexture >= _splashTextures.Length) LoadApplication();
         else
         {
             Texture tex = _splashTextures[_currentTexture];

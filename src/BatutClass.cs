@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Trampoline that launches whatever lands on it to a fixed height.
@@ -18,7 +16,7 @@ public class BatutClass : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision collision)
     {
-        Collider other = (Collider)RuntimeServices.Coerce(collision.collider, typeof(Collider));
+        Collider other = collision.collider;
         if (other)
         {
             // Contact normal pointing down below -0.9 means the object hit the top surface, not a

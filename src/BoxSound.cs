@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Box that plays a knock on impacts or sudden spin changes, and is held to the x-y plane.
@@ -25,7 +23,7 @@ public class BoxSound : RigidbodyClass
             // Uses relative velocity at the contact when the other object has a rigidbody, so two
             // boxes moving together stay silent.
             if (collision.rigidbody) v = rigidbody.GetPointVelocity(p) - collision.rigidbody.GetPointVelocity(p);
-            CatClass cat = (CatClass)RuntimeServices.Coerce(UnityRuntimeServices.Invoke(collision.gameObject, "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour)), typeof(CatClass));
+            CatClass cat = (CatClass)collision.gameObject.GetComponent(typeof(CatClass));
             // Impacts with the cat or slower than 0.2 are silent; a hit with several contacts may
             // play once per contact.
             if (!cat && !(v.magnitude <= 0.2f))
@@ -45,7 +43,7 @@ public class BoxSound : RigidbodyClass
             Vector3 p = cp.point;
             Vector3 v = rigidbody.GetPointVelocity(p);
             if (collision.rigidbody) v = rigidbody.GetPointVelocity(p) - collision.rigidbody.GetPointVelocity(p);
-            CatClass cat = (CatClass)RuntimeServices.Coerce(UnityRuntimeServices.Invoke(collision.gameObject, "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour)), typeof(CatClass));
+            CatClass cat = (CatClass)collision.gameObject.GetComponent(typeof(CatClass));
             // A change in z spin above 0.7 between physics steps counts as a knock, only for boxes
             // wider than 0.5.
             if (!cat && !(Mathf.Abs(aVel - _oldAngVel) <= 0.7f))

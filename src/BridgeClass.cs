@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Slides along x or y between its start position and start plus maxSlideDistance*side; active
@@ -62,8 +60,8 @@ public class BridgeClass : ActiveObjectClass
     {
         // Records the touching collider and whether anything rests on top: a contact normal with y
         // above 0.5 blocks downward sliding. Another collider's contact leaves a block as it is.
-        if (!_canMoveDown && !RuntimeServices.EqualityOperator(_otherCollider, collision.collider)) return;
-        _otherCollider = (Collider)RuntimeServices.Coerce(collision.collider, typeof(Collider));
+        if (!_canMoveDown && _otherCollider != collision.collider) return;
+        _otherCollider = collision.collider;
         _canMoveDown = true;
         foreach (ContactPoint cp in collision.contacts)
         {
@@ -80,7 +78,7 @@ public class BridgeClass : ActiveObjectClass
     {
         // Only the collider last recorded in OnCollisionStay, the one that blocks if any, clears
         // the block.
-        if (RuntimeServices.EqualityOperator(_otherCollider, collision.collider))
+        if (_otherCollider == collision.collider)
         {
             _otherCollider = null;
             _canMoveDown = true;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// On-screen log with a toggle and a frame-rate readout.
@@ -49,8 +47,8 @@ public class Console : MonoBehaviour
 	public static void AddMessage(string msg)
 	{
 		string text = Time.fixedTime.ToString("0000.00");
-		consoleContent.Add(RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", text, " > "), msg), typeof(string)));
-		MonoBehaviour.print(RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", "CONSOLE(", text), "): > "), msg), typeof(string)));
+		consoleContent.Add(text + " > " + msg);
+		MonoBehaviour.print("CONSOLE(" + text + "): > " + msg);
 		// Scrolls to the newest lines, keeping the last 21 visible.
 		startNumber = Mathf.Max(0, consoleContent.length - STRING_COUNT);
 	}
@@ -66,7 +64,7 @@ public class Console : MonoBehaviour
 		GUI.contentColor = new Color(0, 1, 0, 0.5f);
 		for (int i = 0; i < STRING_COUNT && i + startNumber < consoleContent.length; i++)
 		{
-			string text = (string)RuntimeServices.Coerce(consoleContent[i + startNumber], typeof(string));
+			string text = (string)consoleContent[i + startNumber];
 			GUI.Label(new Rect(30, STRING_HEIGHT * i + 22, STRING_WIDTH, 20), text);
 		}
 		if (consoleContent.length > STRING_COUNT)

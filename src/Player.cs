@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Holds progress in static arrays and mirrors it to PlayerPrefs; all arrays are sized by

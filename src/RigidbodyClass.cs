@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Tracks, per side, the collider this body last touched there; subclasses override CollideUp,
@@ -46,7 +44,7 @@ public class RigidbodyClass : MonoBehaviour
 	public virtual void OnCollision(Collision collision, bool isStart)
 	{
 		MUL = 1.0f;
-		Collider collider = (Collider)RuntimeServices.Coerce(collision.collider, typeof(Collider));
+		Collider collider = collision.collider;
 		Collider collider2 = null;
 		if (collider)
 		{
@@ -61,7 +59,7 @@ public class RigidbodyClass : MonoBehaviour
 				float num2 = 0.866f;
 				// The position check keeps a wall on the left only when this collider's centre
 				// lies to the right of the other one.
-				if (!(normal.x <= num2) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(contacts[num].thisCollider, "transform"), "position"), "x"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(contacts[num].otherCollider, "transform"), "position"), "x"))))
+				if (!(normal.x <= num2) && contacts[num].thisCollider.transform.position.x > contacts[num].otherCollider.transform.position.x)
 				{
 					leftCollider = collider;
 					if (rightCollider == collider)
@@ -77,7 +75,7 @@ public class RigidbodyClass : MonoBehaviour
 						upCollider = null;
 					}
 				}
-				if (!(normal.x >= - num2) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(contacts[num].thisCollider, "transform"), "position"), "x"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(contacts[num].otherCollider, "transform"), "position"), "x"))))
+				if (!(normal.x >= - num2) && contacts[num].thisCollider.transform.position.x < contacts[num].otherCollider.transform.position.x)
 				{
 					rightCollider = collider;
 					if (leftCollider == collider)
@@ -103,7 +101,7 @@ public class RigidbodyClass : MonoBehaviour
 					if (isStart)
 					{
 						Rigidbody rigidbody = ((Component)collider2).rigidbody;
-						if (RuntimeServices.ToBool(((Component)collider2).GetComponent(typeof(BatutClass))))
+						if (((Component)collider2).GetComponent(typeof(BatutClass)))
 						{
 							// Landing on a BatutClass object leaves velocity untouched and skips
 							// the rest of the pass, so downCollider is not updated.
@@ -119,7 +117,7 @@ public class RigidbodyClass : MonoBehaviour
 						{
 							((Component)this).rigidbody.velocity = rigidbody.velocity;
 						}
-						else if (!RuntimeServices.ToBool(((Component)collider2).GetComponent(typeof(SwingClass))))
+						else if (!((Component)collider2).GetComponent(typeof(SwingClass)))
 						{
 							((Component)this).rigidbody.velocity = Vector3.zero;
 						}
@@ -127,7 +125,7 @@ public class RigidbodyClass : MonoBehaviour
 				}
 				// A ceiling needs a downward normal and the other collider's centre above this
 				// one; on first touch this stops the body.
-				if (!(normal.y >= - 0.5f) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(contacts[num].thisCollider, "transform"), "position"), "y"), UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(contacts[num].otherCollider, "transform"), "position"), "y"))))
+				if (!(normal.y >= - 0.5f) && contacts[num].thisCollider.transform.position.y < contacts[num].otherCollider.transform.position.y)
 				{
 					upCollider = collider;
 					if (leftCollider == collider)
@@ -255,7 +253,7 @@ public class RigidbodyClass : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionExit(Collision collision)
 	{
-		Collider collider = (Collider)RuntimeServices.Coerce(collision.collider, typeof(Collider));
+		Collider collider = collision.collider;
 		if ((bool)collider)
 		{
 			if (collider == leftCollider)

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Swing that flings a little cat off when it leaves and a non-little cat was touching in the same
@@ -20,9 +18,9 @@ public class SwingClass : MonoBehaviour
     {
         // The CatClass sits on the collider's grandparent; collisions without two parent levels
         // are ignored.
-        if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent")) && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent")))
+        if (collision.collider.transform.parent && collision.collider.transform.parent.parent)
         {
-            CatClass myCat = (CatClass)RuntimeServices.Coerce(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent"), "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour)), typeof(CatClass));
+            CatClass myCat = (CatClass)collision.collider.transform.parent.parent.GetComponent(typeof(CatClass));
             SwingClass swingClass = this;
             bool expression = _canAddForce;
             bool condition = myCat != null;
@@ -37,7 +35,7 @@ public class SwingClass : MonoBehaviour
         print(_canAddForce);
         if (!_canAddForce) return;
         CatClass myCat = null;
-        if (RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent")) && RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent"))) myCat = (CatClass)RuntimeServices.Coerce(UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(collision.collider, "transform"), "parent"), "parent"), "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour)), typeof(CatClass));
+        if (collision.collider.transform.parent && collision.collider.transform.parent.parent) myCat = (CatClass)collision.collider.transform.parent.parent.GetComponent(typeof(CatClass));
         if (myCat && myCat.type == CAT_TYPE.LITTLE && !myCat.isUnderControl)
         {
             print("go!");

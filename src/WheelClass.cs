@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Rolling wheel that kills the cat when falling onto it and plays a rolling sound while spinning.
@@ -26,7 +25,7 @@ public class WheelClass : BaseClass
     public override void OnCollisionEnter(Collision collision)
     {
         if (!collision.rigidbody) return;
-        CatClass cat = (CatClass)UnityRuntimeServices.Invoke(collision.gameObject, "GetComponent", new object[]{ typeof(CatClass) }, typeof(MonoBehaviour));
+        CatClass cat = (CatClass)collision.gameObject.GetComponent(typeof(CatClass));
         // Only fails the level when the wheel is moving down faster than 0.5, so resting contact
         // is harmless.
         if (cat) if (!(rigidbody.velocity.y >= -0.5f)) AllLevelsClass.LoseLevel();
