@@ -89,7 +89,7 @@ public class AndroidLoader : MonoBehaviour
                 w = 1f * Screen.height / tex.height * tex.width;
             }
             guiTexture.pixelInset = new Rect(-w * 0.5f, -h * 0.5f, w, h);
-            guiTexture.color = new Color(0.5f, 0.5f, 0.5f, (float)0);
+            guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0);
         }
         _clickFlag = false;
     }

@@ -48,31 +48,27 @@ public class ButtonClass : MonoBehaviour
         {
             _releaseCounter = 0;
             // pressSpeed 0.1 over pressDeepth 0.04 makes a full press take 0.4 s.
-            float vy = ch_tr.position.y - Time.deltaTime * pressSpeed;
-            Vector3 vec = ch_tr.position;
-            float num1 = vec.y = vy;
-            Vector3 vec2 = ch_tr.position = vec;
+            Vector3 position = ch_tr.position;
+            position.y -= Time.deltaTime * pressSpeed;
+            ch_tr.position = position;
             if (!(ch_tr.position.y >= _startPosition.y - pressDeepth))
             {
-                float vy2 = _startPosition.y - pressDeepth;
-                Vector3 vec3 = ch_tr.position;
-                float num3 = vec3.y = vy2;
-                Vector3 vec4 = ch_tr.position = vec3;
+                position = ch_tr.position;
+                position.y = _startPosition.y - pressDeepth;
+                ch_tr.position = position;
                 state = ButtonState.down;
             }
         }
         if (state == ButtonState.release)
         {
-            float vy4 = ch_tr.position.y + Time.deltaTime * pressSpeed;
-            Vector3 vec5 = ch_tr.position;
-            float num5 = vec5.y = vy4;
-            Vector3 vec6 = ch_tr.position = vec5;
+            Vector3 position = ch_tr.position;
+            position.y += Time.deltaTime * pressSpeed;
+            ch_tr.position = position;
             if (!(ch_tr.position.y <= _startPosition.y))
             {
-                float vy5 = _startPosition.y;
-                Vector3 vec7 = ch_tr.position;
-                float num6 = vec7.y = vy5;
-                Vector3 vec8 = ch_tr.position = vec7;
+                position = ch_tr.position;
+                position.y = _startPosition.y;
+                ch_tr.position = position;
                 state = ButtonState.up;
             }
         }

@@ -79,7 +79,7 @@ public class DoorClass : ActiveObjectClass
         r.eulerAngles = eulerAngles;
         transform.rotation = r;
         // Shifts the pivot off-centre: at 90 degrees the door moves by (-0.2, 0, 0.2).
-        transform.position = _startPosition + 0.2f * new Vector3(-Mathf.Sin(_rotation * Mathf.Deg2Rad), (float)0, 1 - Mathf.Cos(_rotation * Mathf.Deg2Rad));
+        transform.position = _startPosition + 0.2f * new Vector3(-Mathf.Sin(_rotation * Mathf.Deg2Rad), 0, 1 - Mathf.Cos(_rotation * Mathf.Deg2Rad));
     }
 
     public override void Reset()

@@ -19,24 +19,20 @@ public class GUICatSelectClass : GUIElementClass
 		{
 			return false;
 		}
-		int num = 0;
-		GUICatSelectClass[] array = allGUICatSelect;
-		int length = array.Length;
-		while (num < length)
+		foreach (GUICatSelectClass item in allGUICatSelect)
 		{
-			if ((int)array[num].menuItem - 21 == (int)catType - 1)
+			if ((int)item.menuItem - 21 == (int)catType - 1)
 			{
-				Vector3 position = ((Component)array[num]).transform.position;
+				Vector3 position = item.transform.position;
 				position.y = 0.88f;
-				((Component)array[num]).transform.position = position;
+				item.transform.position = position;
 			}
 			else
 			{
-				Vector3 position3 = ((Component)array[num]).transform.position;
-				position3.y = 0.90f;
-				((Component)array[num]).transform.position = position3;
+				Vector3 position = item.transform.position;
+				position.y = 0.90f;
+				item.transform.position = position;
 			}
-			num++;
 		}
 		return true;
 	}

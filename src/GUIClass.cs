@@ -22,14 +22,10 @@ public class GUIClass : MonoBehaviour
 	public virtual void Reset()
 	{
 		// Inactive children are included because hidden containers must still be found and reset.
-		_GUIContainers = ((Component)this).GetComponentsInChildren(typeof(GUIContainerClass), true);
-		Component[] array = _GUIContainers;
-		int num = 0;
-		int length = array.Length;
-		while (num < length)
+		_GUIContainers = GetComponentsInChildren(typeof(GUIContainerClass), true);
+		foreach (GUIContainerClass container in _GUIContainers)
 		{
-			((GUIContainerClass)array[num]).Reset();
-			num++;
+			container.Reset();
 		}
 	}
 
@@ -41,20 +37,16 @@ public class GUIClass : MonoBehaviour
 		{
 			return;
 		}
-		Component[] array = _GUIContainers;
-		int num = 0;
-		int length = array.Length;
-		while (num < length)
+		foreach (GUIContainerClass container in _GUIContainers)
 		{
-			if (((GUIContainerClass)array[num]).menuItemContainer == menuItemContainer)
+			if (container.menuItemContainer == menuItemContainer)
 			{
-				((GUIContainerClass)array[num]).Unhide();
+				container.Unhide();
 			}
 			else
 			{
-				((GUIContainerClass)array[num]).Hide();
+				container.Hide();
 			}
-			num++;
 		}
 		activeMenuItemContainer = menuItemContainer;
 	}
@@ -70,59 +62,58 @@ public class GUIClass : MonoBehaviour
 	public virtual void MenuItemClick(MENU_ITEM menuItem)
 	{
 		print(menuItem);
-		MENU_ITEM mENU_ITEM = menuItem;
-		if (mENU_ITEM == MENU_ITEM.START_GAME)
+		if (menuItem == MENU_ITEM.START_GAME)
 		{
 			ActivateContainer(MENU_ITEM_CONTAINER.LEVEL_SELECT);
 		}
 		else
 		{
 			// Cat items are handled elsewhere and change no container.
-			if (mENU_ITEM == MENU_ITEM.CAT_1)
+			if (menuItem == MENU_ITEM.CAT_1)
 			{
 				return;
 			}
-			if (mENU_ITEM == MENU_ITEM.CAT_2)
+			if (menuItem == MENU_ITEM.CAT_2)
 			{
 				return;
 			}
-			if (mENU_ITEM == MENU_ITEM.CAT_3)
+			if (menuItem == MENU_ITEM.CAT_3)
 			{
 				return;
 			}
-			if (mENU_ITEM == MENU_ITEM.PAUSE)
+			if (menuItem == MENU_ITEM.PAUSE)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.PAUSE_MENU);
 			}
-			else if (mENU_ITEM == MENU_ITEM.RESUME)
+			else if (menuItem == MENU_ITEM.RESUME)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.GAME_MENU);
 			}
-			else if (mENU_ITEM == MENU_ITEM.RESTART)
+			else if (menuItem == MENU_ITEM.RESTART)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.GAME_MENU);
 			}
-			else if (mENU_ITEM == MENU_ITEM.MAIN_MENU)
+			else if (menuItem == MENU_ITEM.MAIN_MENU)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.MAIN_MENU);
 			}
-			else if (mENU_ITEM == MENU_ITEM.NEXT_LEVEL)
+			else if (menuItem == MENU_ITEM.NEXT_LEVEL)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.GAME_MENU);
 			}
-			else if (mENU_ITEM == MENU_ITEM.OPTIONS)
+			else if (menuItem == MENU_ITEM.OPTIONS)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.OPTION_MENU);
 			}
-			else if (mENU_ITEM == MENU_ITEM.OPTION_PLAYER)
+			else if (menuItem == MENU_ITEM.OPTION_PLAYER)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.OPTION_PLAYER);
 			}
-			else if (mENU_ITEM == MENU_ITEM.HARD_RESET)
+			else if (menuItem == MENU_ITEM.HARD_RESET)
 			{
 				Player.ResetProgress();
 			}
-			else if (mENU_ITEM == MENU_ITEM.STATISTIC)
+			else if (menuItem == MENU_ITEM.STATISTIC)
 			{
 				ActivateContainer(MENU_ITEM_CONTAINER.STATISTIC_MENU);
 			}

@@ -34,7 +34,7 @@ public class GUIClickClass : MonoBehaviour
 	{
 		if (!gui)
 		{
-			gui = (GUIElement)((Component)this).GetComponent(typeof(GUIElement));
+			gui = (GUIElement)GetComponent(typeof(GUIElement));
 		}
 	}
 
@@ -74,7 +74,7 @@ public class GUIClickClass : MonoBehaviour
 	public virtual bool IsClick()
 	{
 		// Inactive objects never report a click.
-		if (!((Component)this).gameObject.active)
+		if (!gameObject.active)
 		{
 			clickChecked = false;
 			return false;

@@ -14,14 +14,10 @@ public class GUIContainerClass : MonoBehaviour
 	public virtual void Reset()
 	{
 		// Includes inactive children so elements of hidden screens are still listed.
-		_GUIElements = ((Component)this).GetComponentsInChildren(typeof(GUIElementClass), true);
-		Component[] array = _GUIElements;
-		int num = 0;
-		int length = array.Length;
-		while (num < length)
+		_GUIElements = GetComponentsInChildren(typeof(GUIElementClass), true);
+		foreach (GUIElementClass element in _GUIElements)
 		{
-			((GUIElementClass)array[num]).Reset();
-			num++;
+			element.Reset();
 		}
 	}
 
@@ -34,28 +30,20 @@ public class GUIContainerClass : MonoBehaviour
 	/// </summary>
 	public virtual void Hide()
 	{
-		Component[] array = _GUIElements;
-		int num = 0;
-		int length = array.Length;
-		while (num < length)
+		foreach (GUIElementClass element in _GUIElements)
 		{
-			((GUIElementClass)array[num]).Hide();
-			num++;
+			element.Hide();
 		}
-		((Component)this).gameObject.active = false;
+		gameObject.active = false;
 	}
 
 	public virtual void Unhide()
 	{
-		Component[] array = _GUIElements;
-		int num = 0;
-		int length = array.Length;
-		while (num < length)
+		foreach (GUIElementClass element in _GUIElements)
 		{
-			((GUIElementClass)array[num]).Unhide();
-			num++;
+			element.Unhide();
 		}
-		((Component)this).gameObject.active = true;
+		gameObject.active = true;
 	}
 
 	public virtual void Main()

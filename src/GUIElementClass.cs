@@ -28,12 +28,12 @@ public class GUIElementClass : GUIClickClass
 	public virtual void Hide()
 	{
 		ResetFinger();
-		((Component)this).gameObject.active = false;
+		gameObject.active = false;
 	}
 
 	public virtual void Unhide()
 	{
-		((Component)this).gameObject.active = true;
+		gameObject.active = true;
 	}
 
 	public virtual void Reset()

@@ -16,18 +16,18 @@ public class GUILevelSelectClass : GUIElementClass
 	public override void Unhide()
 	{
 		base.Unhide();
-		GUIText gUIText = (GUIText)((Component)this).GetComponent(typeof(GUIText));
-		if ((bool)gUIText)
+		GUIText label = (GUIText)GetComponent(typeof(GUIText));
+		if (label)
 		{
 			// Item minus 5 is the level index; with max level 0 only the first level is enabled.
 			_enabled = Player.GetMaxLevel() >= (int)menuItem - 5;
 			if (_enabled)
 			{
-				gUIText.font = fontEnabled;
+				label.font = fontEnabled;
 			}
 			else
 			{
-				gUIText.font = fontDisabled;
+				label.font = fontDisabled;
 			}
 		}
 	}

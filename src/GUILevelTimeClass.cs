@@ -10,9 +10,9 @@ public class GUILevelTimeClass : GUIElementClass
 	public override void Unhide()
 	{
 		base.Unhide();
-		GUIText gUIText = (GUIText)((Component)this).GetComponent(typeof(GUIText));
-		LevelLogicClass levelLogicClass = (LevelLogicClass)UnityEngine.Object.FindObjectOfType(typeof(LevelLogicClass));
-		if ((bool)gUIText)
+		GUIText label = (GUIText)GetComponent(typeof(GUIText));
+		LevelLogicClass levelLogic = (LevelLogicClass)UnityEngine.Object.FindObjectOfType(typeof(LevelLogicClass));
+		if (label)
 		{
 		}
 	}

@@ -21,18 +21,18 @@ public class MusicClass : MonoBehaviour
 	{
 		// A second copy, as when its scene is reloaded, destroys itself so only one player ever
 		// plays.
-		if ((bool)_musicClass)
+		if (_musicClass)
 		{
 			print("already exist");
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		else
 		{
 			_musicClass = this;
-			_audio = ((Component)_musicClass).audio;
+			_audio = _musicClass.audio;
 			_audio.volume = MusicSoundClass.GetMusic();
 			PlayMenuMusic();
-			MonoBehaviour.DontDestroyOnLoad(((Component)this).gameObject);
+			MonoBehaviour.DontDestroyOnLoad(gameObject);
 		}
 	}
 

@@ -13,7 +13,7 @@ public class Resizer : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Menu.ResizeRecurcive(((Component)this).gameObject);
+		Menu.ResizeRecurcive(gameObject);
 	}
 
 	public virtual void Main()

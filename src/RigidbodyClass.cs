@@ -45,21 +45,18 @@ public class RigidbodyClass : MonoBehaviour
 	{
 		MUL = 1.0f;
 		Collider collider = collision.collider;
-		Collider collider2 = null;
+		Collider groundCollider = null;
 		if (collider)
 		{
-			ContactPoint[] contacts = collision.contacts;
-			int num = 0;
-			int length = contacts.Length;
-			while (num < length)
+			foreach (ContactPoint contact in collision.contacts)
 			{
-				Vector3 normal = contacts[num].normal;
+				Vector3 normal = contact.normal;
 				// 0.866 is cos 30 degrees, so a contact counts as left or right only when its
 				// normal is within 30 degrees of horizontal.
-				float num2 = 0.866f;
+				float cos30 = 0.866f;
 				// The position check keeps a wall on the left only when this collider's centre
 				// lies to the right of the other one.
-				if (!(normal.x <= num2) && contacts[num].thisCollider.transform.position.x > contacts[num].otherCollider.transform.position.x)
+				if (!(normal.x <= cos30) && contact.thisCollider.transform.position.x > contact.otherCollider.transform.position.x)
 				{
 					leftCollider = collider;
 					if (rightCollider == collider)
@@ -75,7 +72,7 @@ public class RigidbodyClass : MonoBehaviour
 						upCollider = null;
 					}
 				}
-				if (!(normal.x >= - num2) && contacts[num].thisCollider.transform.position.x < contacts[num].otherCollider.transform.position.x)
+				if (!(normal.x >= - cos30) && contact.thisCollider.transform.position.x < contact.otherCollider.transform.position.x)
 				{
 					rightCollider = collider;
 					if (leftCollider == collider)
@@ -95,13 +92,13 @@ public class RigidbodyClass : MonoBehaviour
 				// only remembered here and assigned after the loop.
 				if (!(normal.y <= 0.5f))
 				{
-					collider2 = collider;
+					groundCollider = collider;
 					// On first touch the body takes the ground's velocity, so it rides moving
 					// platforms instead of sliding off.
 					if (isStart)
 					{
-						Rigidbody rigidbody = ((Component)collider2).rigidbody;
-						if (((Component)collider2).GetComponent(typeof(BatutClass)))
+						Rigidbody groundRigidbody = groundCollider.rigidbody;
+						if (groundCollider.GetComponent(typeof(BatutClass)))
 						{
 							// Landing on a BatutClass object leaves velocity untouched and skips
 							// the rest of the pass, so downCollider is not updated.
@@ -109,23 +106,23 @@ public class RigidbodyClass : MonoBehaviour
 						}
 						// Moving platforms may keep their rigidbody on the grandparent of the
 						// collider, so that is used when the collider has none.
-						if (!rigidbody && (bool)((Component)collider2).transform.parent && (bool)((Component)collider2).transform.parent.parent)
+						if (!groundRigidbody && groundCollider.transform.parent && groundCollider.transform.parent.parent)
 						{
-							rigidbody = ((Component)((Component)collider2).transform.parent.parent).rigidbody;
+							groundRigidbody = groundCollider.transform.parent.parent.rigidbody;
 						}
-						if ((bool)rigidbody)
+						if (groundRigidbody)
 						{
-							((Component)this).rigidbody.velocity = rigidbody.velocity;
+							rigidbody.velocity = groundRigidbody.velocity;
 						}
-						else if (!((Component)collider2).GetComponent(typeof(SwingClass)))
+						else if (!groundCollider.GetComponent(typeof(SwingClass)))
 						{
-							((Component)this).rigidbody.velocity = Vector3.zero;
+							rigidbody.velocity = Vector3.zero;
 						}
 					}
 				}
 				// A ceiling needs a downward normal and the other collider's centre above this
 				// one; on first touch this stops the body.
-				if (!(normal.y >= - 0.5f) && contacts[num].thisCollider.transform.position.y < contacts[num].otherCollider.transform.position.y)
+				if (!(normal.y >= - 0.5f) && contact.thisCollider.transform.position.y < contact.otherCollider.transform.position.y)
 				{
 					upCollider = collider;
 					if (leftCollider == collider)
@@ -142,31 +139,30 @@ public class RigidbodyClass : MonoBehaviour
 					}
 					if (isStart)
 					{
-						((Component)this).rigidbody.velocity = Vector3.zero;
+						rigidbody.velocity = Vector3.zero;
 					}
 				}
-				num++;
 			}
 			// Ground is applied last so side slots belonging to the same collider or the same
 			// grandparent rigidbody are cleared in favour of down.
-			if ((bool)collider2)
+			if (groundCollider)
 			{
 				Rigidbody leftRigidbody = null;
-				if ((bool)leftCollider && (bool)((Component)leftCollider).transform.parent && (bool)((Component)leftCollider).transform.parent.parent)
+				if (leftCollider && leftCollider.transform.parent && leftCollider.transform.parent.parent)
 				{
-					leftRigidbody = ((Component)((Component)leftCollider).transform.parent.parent).rigidbody;
+					leftRigidbody = leftCollider.transform.parent.parent.rigidbody;
 				}
 				Rigidbody rightRigidbody = null;
-				if ((bool)rightCollider && (bool)((Component)rightCollider).transform.parent && (bool)((Component)rightCollider).transform.parent.parent)
+				if (rightCollider && rightCollider.transform.parent && rightCollider.transform.parent.parent)
 				{
-					rightRigidbody = ((Component)((Component)rightCollider).transform.parent.parent).rigidbody;
+					rightRigidbody = rightCollider.transform.parent.parent.rigidbody;
 				}
 				Rigidbody downRigidbody = null;
-				if ((bool)collider2 && (bool)((Component)collider2).transform.parent && (bool)((Component)collider2).transform.parent.parent)
+				if (groundCollider && groundCollider.transform.parent && groundCollider.transform.parent.parent)
 				{
-					downRigidbody = ((Component)((Component)collider2).transform.parent.parent).rigidbody;
+					downRigidbody = groundCollider.transform.parent.parent.rigidbody;
 				}
-				downCollider = collider2;
+				downCollider = groundCollider;
 				// Both rigidbodies null also compare equal, so with no grandparent rigidbodies on
 				// either side the side slot is dropped whenever ground exists.
 				if (leftCollider == downCollider || leftRigidbody == downRigidbody)
@@ -187,24 +183,24 @@ public class RigidbodyClass : MonoBehaviour
 
 	private int GetColliderCount()
 	{
-		int num = 0;
-		if ((bool)downCollider)
+		int count = 0;
+		if (downCollider)
 		{
-			num++;
+			count++;
 		}
-		if ((bool)rightCollider)
+		if (rightCollider)
 		{
-			num++;
+			count++;
 		}
-		if ((bool)upCollider)
+		if (upCollider)
 		{
-			num++;
+			count++;
 		}
-		if ((bool)leftCollider)
+		if (leftCollider)
 		{
-			num++;
+			count++;
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -213,25 +209,25 @@ public class RigidbodyClass : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		Collider collider = upCollider;
-		Collider collider2 = downCollider;
+		Collider oldUpCollider = upCollider;
+		Collider oldDownCollider = downCollider;
 		OnCollision(collision, true);
 		Collide();
-		if (!collider && (bool)upCollider)
+		if (!oldUpCollider && upCollider)
 		{
 			CollideUp();
 		}
-		if (!collider2 && (bool)downCollider)
+		if (!oldDownCollider && downCollider)
 		{
 			// CollideDown fires when the ground rises faster than this body by over 0.1, or when
 			// static ground is hit while falling faster than 0.1.
-			if (!((bool)((Component)downCollider).rigidbody && ((Component)downCollider).rigidbody.velocity.y - ((Component)this).rigidbody.velocity.y > 0.1f))
+			if (!(downCollider.rigidbody && downCollider.rigidbody.velocity.y - rigidbody.velocity.y > 0.1f))
 			{
-				if ((bool)((Component)downCollider).rigidbody)
+				if (downCollider.rigidbody)
 				{
 					return;
 				}
-				if (((Component)this).rigidbody.velocity.y >= - 0.1f)
+				if (rigidbody.velocity.y >= - 0.1f)
 				{
 					return;
 				}
@@ -254,7 +250,7 @@ public class RigidbodyClass : MonoBehaviour
 	public virtual void OnCollisionExit(Collision collision)
 	{
 		Collider collider = collision.collider;
-		if ((bool)collider)
+		if (collider)
 		{
 			if (collider == leftCollider)
 			{

@@ -21,12 +21,8 @@ public class SwingClass : MonoBehaviour
         if (collision.collider.transform.parent && collision.collider.transform.parent.parent)
         {
             CatClass myCat = (CatClass)collision.collider.transform.parent.parent.GetComponent(typeof(CatClass));
-            SwingClass swingClass = this;
-            bool expression = _canAddForce;
-            bool condition = myCat != null;
-            if (condition) condition = myCat.type != CAT_TYPE.LITTLE;
             // Ors across all stay contacts in this frame; LateUpdate clears it after each frame.
-            swingClass._canAddForce = expression | condition;
+            _canAddForce |= myCat != null && myCat.type != CAT_TYPE.LITTLE;
         }
     }
 
@@ -39,9 +35,9 @@ public class SwingClass : MonoBehaviour
         if (myCat && myCat.type == CAT_TYPE.LITTLE && !myCat.isUnderControl)
         {
             print("go!");
-            myCat.rigidbody.AddForce(new Vector3((float)20, (float)0, (float)0));
+            myCat.rigidbody.AddForce(new Vector3(20, 0, 0));
             // Quadruples the cat's exit speed; the added force is tiny next to this.
-            myCat.rigidbody.velocity = myCat.rigidbody.velocity * (float)4;
+            myCat.rigidbody.velocity = myCat.rigidbody.velocity * 4;
         }
     }
 
