@@ -28,10 +28,10 @@ public class BatutClass : MonoBehaviour
                 // r is null and the next line throws.
                 if (!r && other.transform.parent && other.transform.parent.parent) r = other.transform.parent.parent.rigidbody;
                 // v = sqrt(2gh); with g 9.81 and default 1.55 that is about 5.5 upward.
-                float _velocity = Mathf.Sqrt(2 * -Physics.gravity.y * jumpHeight);
-                Vector3 _vec = r.velocity;
-                _vec.y = _velocity;
-                r.velocity = _vec;
+                float jumpSpeed = Mathf.Sqrt(2 * -Physics.gravity.y * jumpHeight);
+                Vector3 velocity = r.velocity;
+                velocity.y = jumpSpeed;
+                r.velocity = velocity;
                 audio.volume = MusicSoundClass.GetSound();
                 audio.Play();
             }

@@ -33,7 +33,7 @@ public class HangingBoardClass : MonoBehaviour
     public virtual void Start()
     {
         // Heavy mass so objects riding on it barely disturb its driven motion.
-        rigidbody.mass = (float)500;
+        rigidbody.mass = 500;
         _startPosition = transform.position;
     }
 
@@ -45,7 +45,6 @@ public class HangingBoardClass : MonoBehaviour
         ConfigurableJoint joint = (ConfigurableJoint)GetComponent(typeof(ConfigurableJoint));
         float diff;
         float velocity;
-        float velocity2;
         if (type == HANGING_BOARD_TYPE.HORISONTAL)
         {
             diff = transform.position.x - (_startPosition.x + Mathf.Sin(2 * Mathf.PI * _time) * amplitude);
@@ -61,10 +60,10 @@ public class HangingBoardClass : MonoBehaviour
         else
         {
             diff = transform.position.y - (_startPosition.y + Mathf.Sin(2 * Mathf.PI * _time) * amplitude);
-            velocity2 = -diff * 50;
-            Vector3 vec3 = rigidbody.velocity;
-            vec3.y = velocity2;
-            rigidbody.velocity = vec3;
+            velocity = -diff * 50;
+            Vector3 vec = rigidbody.velocity;
+            vec.y = velocity;
+            rigidbody.velocity = vec;
             joint.yMotion = ConfigurableJointMotion.Free;
             joint.xMotion = ConfigurableJointMotion.Locked;
         }

@@ -50,10 +50,10 @@ public class Player : MonoBehaviour
 		Console.AddMessage("Was max level " + _maxLevel + " : " + PlayerPrefs.GetInt(MAX_LEVEL_KEY));
 		Console.AddMessage("User " + userId + " login");
 		_loginFlag = true;
-		string @string = PlayerPrefs.GetString(PLAYER_ID_KEY, string.Empty);
+		string storedId = PlayerPrefs.GetString(PLAYER_ID_KEY, string.Empty);
 		// Progress is wiped only when a different id was stored before; the first login keeps
 		// local progress.
-		if (@string != string.Empty && userId != @string)
+		if (storedId != string.Empty && userId != storedId)
 		{
 			Console.AddMessage("Another user");
 			_maxLevel = 0;
