@@ -8,7 +8,7 @@ public class CONST
 {
 	public static int LEVEL_COUNT = 30;
 
-	public static int[] LEADER_BOARD_ID = new int[30];
+	public static int[] LEADER_BOARD_ID = new int[LEVEL_COUNT];
 
 	public static float MAX_LEVEL_TIME = 5000;
 

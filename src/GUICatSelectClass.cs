@@ -21,7 +21,7 @@ public class GUICatSelectClass : GUIElementClass
 		}
 		foreach (GUICatSelectClass item in allGUICatSelect)
 		{
-			if ((int)item.menuItem - 21 == (int)catType - 1)
+			if ((int)item.menuItem - (int)MENU_ITEM.CAT_1 == (int)catType - 1)
 			{
 				Vector3 position = item.transform.position;
 				position.y = 0.88f;

@@ -121,8 +121,8 @@ public class GUIClass : MonoBehaviour
 			{
 				// Items 5 to 18 are level buttons; any of them switches to the in-game menu, other
 				// values are ignored.
-				int num = (int)menuItem - 5;
-				if (0 <= num && num < 14)
+				int level = (int)menuItem - (int)MENU_ITEM.LEVEL_1;
+				if (0 <= level && level < 14)
 				{
 					ActivateContainer(MENU_ITEM_CONTAINER.GAME_MENU);
 				}

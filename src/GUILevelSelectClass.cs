@@ -20,7 +20,7 @@ public class GUILevelSelectClass : GUIElementClass
 		if (label)
 		{
 			// Item minus 5 is the level index; with max level 0 only the first level is enabled.
-			_enabled = Player.GetMaxLevel() >= (int)menuItem - 5;
+			_enabled = Player.GetMaxLevel() >= (int)menuItem - (int)MENU_ITEM.LEVEL_1;
 			if (_enabled)
 			{
 				label.font = fontEnabled;

@@ -297,7 +297,7 @@ public virtual void Won()
 	// Checks levels 0 to 29; all medals show only if every one of those levels has all its
 	// collectibles.
 	bool allMedals = true;
-	for (int i = 0; i < 30; i++) 
+	for (int i = 0; i < CONST.LEVEL_COUNT; i++) 
 		allMedals &= Player.GetAllSausages(i);
 	
 	if (allMedals) Active.Set(allMedalsP, true);
